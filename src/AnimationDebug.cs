@@ -10,7 +10,7 @@ public class AnimationDebug : MonoBehaviour
 
 		// Starts at zero and compares strictly, so a state with zero weight never gets a label.
 		float highestWeight = 0;
-		foreach (AnimationState state in animation)
+		foreach (AnimationState state in animationTarget)
 		{
 			if (state.weight > highestWeight)
 			{

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelThankYou : MonoBehaviour
+{
+	public bool finishedShowingLeaderboard;
+}
