@@ -6,9 +6,9 @@ using UnityEngine;
 // The game-over high-score screen, fed by the game's saved data in PlayerPrefs.txt.
 LocalHighScore highScore = new GameObject("LocalHighScore").AddComponent<LocalHighScore>();
 highScore.addNewScore = true;
-highScore.mercenaryArcadeMode = HiddenText("MercenaryArcadeMode");
-highScore.easyLeaderBoard = HiddenText("EasyLeaderBoard");
-highScore.hardLeaderBoard = HiddenText("HardLeaderBoard");
+highScore.mercenaryArcadeMode = new GameObject("MercenaryArcadeMode") { active = false }.AddComponent<TextMesh>();
+highScore.easyLeaderBoard = new GameObject("EasyLeaderBoard") { active = false }.AddComponent<TextMesh>();
+highScore.hardLeaderBoard = new GameObject("HardLeaderBoard") { active = false }.AddComponent<TextMesh>();
 highScore.easyText = new GameObject("EasyText") { active = false };
 highScore.hardText = new GameObject("HardText") { active = false };
 highScore.newHighScoreText = new GameObject("NewHighScoreText") { active = false };
@@ -44,10 +44,3 @@ Console.WriteLine("Teammate left, revive possible: " + playerController.revivePo
 Console.WriteLine();
 
 Console.WriteLine("Attacker: " + new AttackerInfo(teammate.transform, 25));
-
-static TextMesh HiddenText(string name)
-{
-	TextMesh text = new GameObject(name).AddComponent<TextMesh>();
-	text.gameObject.active = false;
-	return text;
-}
